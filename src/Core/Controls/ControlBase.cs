@@ -530,7 +530,7 @@ namespace Infragistics.Win.Misc
                 if (value == this.imageSize)
                     return;
 
-                if (this.imageSize.Width < 0 || this.imageSize.Height < 0)
+                if (value.Width < 0 || value.Height < 0)
                     throw new ArgumentOutOfRangeException(SR.GetString("LE__Exception_0"), SR.GetString("LE__Exception_1"));
 
                 this.imageSize = value;

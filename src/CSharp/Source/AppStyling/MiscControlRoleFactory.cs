@@ -30,11 +30,12 @@ namespace Infragistics.Win.Misc
 		/// </summary>
         /// <param name="baseComponent">The component to which the instance applies</param>
         /// <param name="controlType">Specifies control type for which this instance applies</param>
-        public MiscControlRole(UltraControlBase baseComponent, StyleUtils.ComponentType controlType)
+        internal MiscControlRole(UltraControlBase baseComponent, StyleUtils.ComponentType controlType)
             : base(baseComponent)
         {
             if (controlType == StyleUtils.ComponentType.UltraExpandableGroupBox ||
                 controlType == StyleUtils.ComponentType.UltraGroupBox ||
+                controlType == StyleUtils.ComponentType.UltraFormattedLinkLabel ||
                 controlType == StyleUtils.ComponentType.UltraPanel)
             {
                 this.controlType = controlType;
@@ -45,6 +46,11 @@ namespace Infragistics.Win.Misc
         }
 
         #endregion constructor
+
+        internal StyleUtils.ComponentType ControlType
+        {
+            get { return this.controlType; }
+        }
         
         #region Base class overrides
 
@@ -136,10 +142,10 @@ namespace Infragistics.Win.Misc
 
                 if (ultraControlBase is UltraPanel)
                     return new MiscControlRole(ultraControlBase, StyleUtils.ComponentType.UltraPanel);
-                else if (ultraControlBase is UltraGroupBox)
-                    return new MiscControlRole(ultraControlBase, StyleUtils.ComponentType.UltraGroupBox);
                 else if (ultraControlBase is UltraExpandableGroupBox)
                     return new MiscControlRole(ultraControlBase, StyleUtils.ComponentType.UltraExpandableGroupBox);
+                else if (ultraControlBase is UltraGroupBox)
+                    return new MiscControlRole(ultraControlBase, StyleUtils.ComponentType.UltraGroupBox);
             }
 
             return null;

@@ -717,7 +717,7 @@ namespace Infragistics.Win.Misc
             if (role == null)
                 return null;
 
-            return StyleUtils.GetRole(role, (StyleUtils.Role)StyleUtils.GetMainRole(role.ComponentType));
+            return StyleUtils.GetRole(role, (StyleUtils.Role)StyleUtils.GetMainRole(role.ControlType));
         }
 
         internal static Type GetComponentEditorType(ComponentType componentType)
@@ -1565,6 +1565,8 @@ namespace Infragistics.Win.Misc
             UltraLabel                  = 32,
             UltraPrintPreviewControl    = 64,
             UltraPrintPreviewThumbnail  = 128,
+            UltraPanel                  = 256,
+            Generic                     = 512,
 
             LastValue                   = UltraPrintPreviewThumbnail,
             All                         = 0xFFFF,
