@@ -43,7 +43,7 @@ namespace Infragistics.Win.AppStyling
 		}
 
 		/// <summary>Returns the style's view style: Default.</summary>
-		public ViewStyle ViewStyle
+		public virtual ViewStyle ViewStyle
 		{
 			get { return ViewStyle.Default; }
 		}
