@@ -75,6 +75,11 @@ namespace Infragistics.Win.Misc.Tests
 				Assert.Equal(Color.Green, panel.BackColor);
 				Assert.Equal(Color.Green.ToArgb(), Ui.Snapshot(panel).GetPixel(120, 90).ToArgb());
 
+				// so does a reset of the appearance
+				panel.Appearance.BackColor = Color.Red;
+				panel.ResetAppearance();
+				Assert.Equal(Color.Green, panel.BackColor);
+
 				form.Dispose();
 			});
 		}

@@ -336,6 +336,7 @@ namespace Infragistics.Win.Misc
             if (this.HasAppearance)
             {
                 this.appearanceHolder.Reset();
+                this.SyncBackColor();
                 this.NotifyPropChange(ControlBasePropertyIds.Appearance);
             }
         }
