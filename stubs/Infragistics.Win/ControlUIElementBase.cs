@@ -124,6 +124,9 @@ namespace Infragistics.Win
 
 			if (null != hit)
 				hit.OnMouseMove(e);
+
+			// the element may show another cursor or tool tip for another part of itself
+			this.UpdateCursorAndToolTip(hit);
 		}
 
 		/// <summary>Hands a mouse button press to the element under the mouse and its ancestors until one handles it.</summary>

@@ -140,6 +140,33 @@ namespace Infragistics.Win.FormattedLinkLabel
 			return rects.ToArray();
 		}
 
+		/// <summary>
+		/// Returns the underlines of a link (relative to the layout origin), one for each line its text is on:
+		/// under its words without trailing spaces, one pixel below the line's baseline, one pixel high.
+		/// </summary>
+		public Rectangle[] GetLinkUnderlines(int linkIndex)
+		{
+			List<Rectangle> underlines = new List<Rectangle>();
+			int lastLine = -1;
+			for (int i = 0; i < this.pieces.Count; i++)
+			{
+				Piece piece = this.pieces[i];
+				if (piece.IsLineBreak || piece.LinkIndex != linkIndex || piece.TrimmedWidth <= 0)
+				{
+					lastLine = -1;
+					continue;
+				}
+
+				Rectangle underline = new Rectangle(piece.Bounds.X, this.lines[piece.Line].Baseline + 1, piece.TrimmedWidth, 1);
+				if (lastLine == piece.Line && underlines.Count > 0)
+					underlines[underlines.Count - 1] = Rectangle.Union(underlines[underlines.Count - 1], underline);
+				else
+					underlines.Add(underline);
+				lastLine = piece.Line;
+			}
+			return underlines.ToArray();
+		}
+
 		/// <summary>Returns the baseline of the given line, relative to the layout origin.</summary>
 		public int GetLineBaseline(int line)
 		{
