@@ -29,7 +29,7 @@ namespace Infragistics.Win.Misc.Example
 				UltraFormattedLinkLabel label = new UltraFormattedLinkLabel();
 				label.Value = "Read the <a href=\"http://example.com/a\">first</a> and <a href=\"http://example.com/b\" title=\"Second page\">second</a> page.";
 				label.Dock = DockStyle.Top;
-				label.LinkClicked += delegate(object sender, LinkClickedEventArgs e)
+				label.LinkClicked += delegate(object sender, Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs e)
 				{
 					form.Text = "Clicked " + e.LinkRef;
 				};
