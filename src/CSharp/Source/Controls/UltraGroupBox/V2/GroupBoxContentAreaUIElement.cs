@@ -1,33 +1,72 @@
+using System.Drawing;
+
 namespace Infragistics.Win.Misc
 {
 	/// <summary>
-	/// The content area of a group box. SKELETON.
+	/// The content area of a group box: the bordered area that holds the child controls. Its appearance is the group box's content area appearance.
 	/// </summary>
 	public class GroupBoxContentAreaUIElement : UIElement
 	{
+		#region Private Members
+
 		private GroupBoxContentBackgroundUIElement backgroundElem;
 
-		/// <summary>Initializes the content area.</summary>
+		#endregion Private Members
+
+		#region Constructor
+
+		/// <summary>
+		/// Initializes the content area.
+		/// </summary>
+		/// <param name="parent">The group box's main element.</param>
 		public GroupBoxContentAreaUIElement(UIElement parent) : base(parent)
 		{
 			this.backgroundElem = new GroupBoxContentBackgroundUIElement(this);
+			this.ChildElements.Add(this.backgroundElem);
 		}
+
+		#endregion Constructor
+
+		#region Properties
 
 		/// <summary>Returns the background element.</summary>
 		public GroupBoxContentBackgroundUIElement BackgroundElem
 		{
 			get { return this.backgroundElem; }
 		}
-	}
 
-	/// <summary>
-	/// The background of the content area. SKELETON.
-	/// </summary>
-	public class GroupBoxContentBackgroundUIElement : UIElement
-	{
-		/// <summary>Initializes the background.</summary>
-		public GroupBoxContentBackgroundUIElement(UIElement parent) : base(parent)
+		#endregion Properties
+
+		#region Methods
+
+		/// <summary>
+		/// Resolves the group box's content area appearance, then the group box's.
+		/// </summary>
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			UltraGroupBox groupBox = this.Control as UltraGroupBox;
+
+			if (null != groupBox)
+				groupBox.ResolveContentAreaAppearance(ref appearance, ref requestedProps);
+
+			base.InitAppearance(ref appearance, ref requestedProps);
+		}
+
+		/// <summary>
+		/// Places the background over the whole content area.
+		/// </summary>
+		protected override void PositionChildElements()
+		{
+			this.backgroundElem.Rect = this.Rect;
+		}
+
+		/// <summary>
+		/// Draws nothing: the background element fills inside the border the main element draws.
+		/// </summary>
+		protected override void DrawBackColor(Graphics graphics, ref AppearanceData appearance)
 		{
 		}
+
+		#endregion Methods
 	}
 }

@@ -182,6 +182,7 @@ namespace Infragistics.Win.Misc
                 if (this.contentAreaBorderStyle != value)
                 {
                     this.contentAreaBorderStyle = value;
+                    StyleUtils.DirtyCachedPropertyVals( this );
 
                     if (!this.isInitializing)
                     {
@@ -1026,6 +1027,7 @@ namespace Infragistics.Win.Misc
 				if ( this.viewStyle != value )
 				{
 					this.viewStyle = value;
+					StyleUtils.DirtyCachedPropertyVals( this );
 					
 					if( !this.isInitializing )
 					{
