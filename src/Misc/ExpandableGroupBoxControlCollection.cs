@@ -29,6 +29,12 @@ namespace Infragistics.Win.Misc
 				Control[] earlier = new Control[this.Count];
 
 				this.CopyTo(earlier, 0);
+
+				// A group box collapsed before its panel existed hides the panel at once.
+				//
+				if (!this.owner.Expanded)
+					panel.Visible = false;
+
 				base.Add(panel);
 
 				foreach (Control control in earlier)
