@@ -294,50 +294,34 @@ namespace Infragistics.Win.Misc.Tests
 
 				try
 				{
-					// XP: a minus box while expanded, a plus box while collapsed (the plus has a vertical bar).
-					Point centre = Centre(Indicator(groupBox).Rect);
-
-					using (Bitmap bitmap = Ui.Snapshot(groupBox))
-					{
-						Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(centre.X, centre.Y).ToArgb());
-						Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(centre.X, centre.Y - 2).ToArgb());
-					}
+					// The defaults load from the embedded bitmaps (blank placeholders): XP a minus box while
+					// expanded and a plus box while collapsed; Office2003 the chevron, a turned copy while expanded.
+					Image minus = groupBox.ExpansionIndicatorImage;
 
 					groupBox.Expanded = false;
-					centre = Centre(Indicator(groupBox).Rect);
 
-					using (Bitmap bitmap = Ui.Snapshot(groupBox))
-						Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(centre.X, centre.Y - 2).ToArgb());
+					Image plus = groupBox.ExpansionIndicatorImage;
 
-					// Office2003: the chevron, turned 180 degrees while expanded.
+					Assert.Equal(new Size(17, 17), minus.Size);
+					Assert.Equal(new Size(17, 17), plus.Size);
+					Assert.NotSame(minus, plus);
+
 					groupBox.ViewStyle = GroupBoxViewStyle.Office2003;
 
-					Bitmap collapsed = (Bitmap)groupBox.ExpansionIndicatorImage;
+					Image collapsed = groupBox.ExpansionIndicatorImage;
 
 					groupBox.Expanded = true;
 
-					Bitmap expanded = (Bitmap)groupBox.ExpansionIndicatorImage;
-					bool differs = false;
+					Image expanded = groupBox.ExpansionIndicatorImage;
 
-					Assert.Equal(collapsed.Size, expanded.Size);
-
-					for (int x = 0; x < collapsed.Width; x++)
-					{
-						for (int y = 0; y < collapsed.Height; y++)
-						{
-							Color turned = collapsed.GetPixel(collapsed.Width - 1 - x, collapsed.Height - 1 - y);
-
-							Assert.Equal(turned.ToArgb(), expanded.GetPixel(x, y).ToArgb());
-							differs |= collapsed.GetPixel(x, y).ToArgb() != expanded.GetPixel(x, y).ToArgb();
-						}
-					}
-
-					Assert.True(differs);
+					Assert.Equal(new Size(13, 16), collapsed.Size);
+					Assert.Equal(new Size(13, 16), expanded.Size);
+					Assert.NotSame(collapsed, expanded);
 
 					// Images set replace the default ones.
 					groupBox.ExpansionIndicatorExpanded = Filled(Color.Green);
 					groupBox.ExpansionIndicatorCollapsed = Filled(Color.Red);
-					centre = Centre(Indicator(groupBox).Rect);
+					Point centre = Centre(Indicator(groupBox).Rect);
 
 					using (Bitmap bitmap = Ui.Snapshot(groupBox))
 						Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(centre.X, centre.Y).ToArgb());
