@@ -51,9 +51,9 @@ namespace Infragistics.Win.Misc
 		}
 
 		/// <summary>
-		/// Returns where the header's content goes along the header: 0 at the start (left or top), 1 in the middle, 2 at the end.
+		/// Returns where the header's content goes along the header: Near at the start (left or top), Center in the middle, Far at the end.
 		/// </summary>
-		internal int AlignmentAlong
+		internal GroupBoxCaptionAlignment AlignmentAlong
 		{
 			get
 			{
@@ -61,9 +61,11 @@ namespace Infragistics.Win.Misc
 				AppearanceData appearance = this.ResolveAppearance();
 
 				if (groupBox.HeaderIsHorizontal)
-					return appearance.TextHAlign == HAlign.Center ? 1 : appearance.TextHAlign == HAlign.Right ? 2 : 0;
+					return appearance.TextHAlign == HAlign.Center ? GroupBoxCaptionAlignment.Center
+						: appearance.TextHAlign == HAlign.Right ? GroupBoxCaptionAlignment.Far : GroupBoxCaptionAlignment.Near;
 
-				return appearance.TextVAlign == VAlign.Middle ? 1 : appearance.TextVAlign == VAlign.Bottom ? 2 : 0;
+				return appearance.TextVAlign == VAlign.Middle ? GroupBoxCaptionAlignment.Center
+					: appearance.TextVAlign == VAlign.Bottom ? GroupBoxCaptionAlignment.Far : GroupBoxCaptionAlignment.Near;
 			}
 		}
 
@@ -256,8 +258,8 @@ namespace Infragistics.Win.Misc
 
 			int block = BlockLength(textSize, imageSize);
 			int free = Math.Max(0, regionEnd - regionStart - block);
-			int alignment = this.AlignmentAlong;
-			int position = regionStart + (1 == alignment ? free / 2 : 2 == alignment ? free : 0);
+			GroupBoxCaptionAlignment alignment = this.AlignmentAlong;
+			int position = regionStart + (GroupBoxCaptionAlignment.Center == alignment ? free / 2 : GroupBoxCaptionAlignment.Far == alignment ? free : 0);
 			int textPosition = position;
 
 			if (imageSize.Width > 0)
