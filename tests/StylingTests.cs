@@ -114,19 +114,23 @@ namespace Infragistics.Win.Misc.Tests
 				// the panel keeps the plain component role: no main role for it
 				Assert.Null(StyleUtils.GetMainRole(panel));
 
+				// the expandable group box's own role maps to its main role
+				Assert.Equal(StyleUtils.Role.UltraExpandableGroupBox, StyleUtils.GetMainRole(((MiscControlRole)expandable.ComponentRole).ControlType));
+
 				panel.Dispose();
 				expandable.Dispose();
 			});
 		}
 
 		[Fact]
-		public void FactoryGivesNoRoleToAFormattedLinkLabel()
+		public void FactoryGivesNoRoleToAFormattedLinkLabelWhoseOwnRoleMapsToItsMainRole()
 		{
 			Ui.Run(delegate
 			{
 				UltraFormattedLinkLabel label = new UltraFormattedLinkLabel();
 
 				Assert.Null(new MiscControlRoleFactory().CreateMainUIRole(label));
+				Assert.Equal(StyleUtils.Role.UltraFormattedLinkLabel, StyleUtils.GetMainRole(((MiscControlRole)label.ComponentRole).ControlType));
 
 				label.Dispose();
 			});
