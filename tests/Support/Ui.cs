@@ -17,7 +17,7 @@ namespace Infragistics.Win.Misc.Tests
 	internal static class Ui
 	{
 		private const int WM_MOUSEMOVE = 0x200, WM_LBUTTONDOWN = 0x201, WM_LBUTTONUP = 0x202;
-		private const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_CHAR = 0x102, WM_MOUSELEAVE = 0x2A3;
+		private const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_MOUSELEAVE = 0x2A3;
 
 		private static Thread thread;
 		private static ThreadStart pending;
