@@ -153,7 +153,7 @@ namespace Infragistics.Win.Misc.Tests
 		}
 
 		[Fact]
-		public void ResizingWhileCollapsedKeepsTheHeaderSizeAndUpdatesExpandedSize()
+		public void ResizingOrMovingTheHeaderWhileCollapsedKeepsTheHeaderSizeAndUpdatesExpandedSize()
 		{
 			Ui.Run(delegate
 			{
@@ -170,6 +170,13 @@ namespace Infragistics.Win.Misc.Tests
 
 					Assert.Equal(new Size(300, collapsed), groupBox.Size);
 					Assert.Equal(new Size(300, 180), groupBox.ExpandedSize);
+
+					// The collapsed control follows its header to the left side, and back.
+					groupBox.HeaderPosition = GroupBoxHeaderPosition.LeftOnBorder;
+					Assert.Equal(new Size(collapsed, 180), groupBox.Size);
+
+					groupBox.HeaderPosition = GroupBoxHeaderPosition.Default;
+					Assert.Equal(new Size(300, collapsed), groupBox.Size);
 
 					groupBox.Expanded = true;
 

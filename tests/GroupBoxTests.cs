@@ -471,6 +471,13 @@ namespace Infragistics.Win.Misc.Tests
 					groupBox.BorderStyle = GroupBoxBorderStyle.Default;
 					Assert.Equal(before, fill.Bounds);
 
+					// The children stay off the inset border.
+					groupBox.BorderStyle = GroupBoxBorderStyle.RectangularInset;
+					Rectangle inside = groupBox.UIElement.ContentArea.Rect;
+					inside.Inflate(-2, -2);
+					Assert.True(inside.Contains(fill.Bounds), fill.Bounds + " in " + inside);
+					groupBox.BorderStyle = GroupBoxBorderStyle.Default;
+
 					groupBox.ViewStyle = GroupBoxViewStyle.Office2003;
 					Assert.Equal(1, fill.Left);
 					Assert.Equal(groupBox.DisplayRectangle, fill.Bounds);

@@ -53,11 +53,19 @@ namespace Infragistics.Win.Misc
 		}
 
 		/// <summary>
-		/// Places the background over the whole content area.
+		/// Places the background over the whole content area, or inside the border of the inset and raised styles, so that the group box's display rectangle keeps its children off that border.
 		/// </summary>
 		protected override void PositionChildElements()
 		{
-			this.backgroundElem.Rect = this.Rect;
+			Rectangle rect = this.Rect;
+			UltraGroupBox groupBox = this.Control as UltraGroupBox;
+
+			if (null != groupBox
+				&& (GroupBoxBorderStyle.RectangularInset == groupBox.BorderStyleResolved
+				|| GroupBoxBorderStyle.RectangularRaised == groupBox.BorderStyleResolved))
+				rect.Inflate(-groupBox.BorderWidth, -groupBox.BorderWidth);
+
+			this.backgroundElem.Rect = rect;
 		}
 
 		/// <summary>

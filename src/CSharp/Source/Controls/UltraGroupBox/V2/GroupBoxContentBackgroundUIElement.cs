@@ -26,7 +26,7 @@ namespace Infragistics.Win.Misc
 			if (null == mainElement)
 				return;
 
-			Rectangle inside = mainElement.GetRectInsideBorders(this.Rect);
+			Rectangle inside = mainElement.GetRectInsideBorders(this.Parent.Rect);
 
 			if (!mainElement.GroupBox.BordersAreRoundedWhenExpanded)
 			{

@@ -772,6 +772,7 @@ namespace Infragistics.Win.Misc
 				if ( this.headerPosition != value )
 				{
 					this.headerPosition = value;
+					StyleUtils.DirtyCachedPropertyVals( this );
 					
 					if( !this.isInitializing )
 					{
