@@ -281,12 +281,21 @@ namespace Infragistics.Win.Misc.Tests
 
 				label.BorderStyle = UIElementBorderStyle.Solid;
 				Assert.Equal(ideal + new Size(12, 8), label.Size);
+				label.ResetBorderStyle();
+				Assert.Equal(ideal + new Size(10, 6), label.Size);
+				label.BorderStyle = UIElementBorderStyle.Solid;
 
 				label.WrapText = false;
 				Assert.Equal(label.CalcIdealSize(), label.Size);
 				int oneLine = label.CalcIdealSize(new Size(80, 0)).Height;
 				label.WrapText = true;
 				Assert.True(label.CalcIdealSize(new Size(80, 0)).Height > oneLine);
+
+				// The markup shown as text is longer.
+				int formattedWidth = label.Width;
+				label.TreatValueAs = TreatValueAs.Text;
+				Assert.True(label.Width > formattedWidth);
+				Assert.Equal(label.CalcIdealSize(), label.Size);
 
 				label.AutoSize = false;
 				Assert.Equal(new Size(300, 60), label.Size);

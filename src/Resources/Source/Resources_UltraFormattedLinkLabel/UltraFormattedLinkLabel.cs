@@ -1293,6 +1293,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 
                     if ( this.HasExternalEditor )
                         this.externalEditor.TreatValueAs = value;
+
+                    this.SetIdealSizeHelper( );
                 }
             }
         }
@@ -1657,7 +1659,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// </summary>
         public void ResetBorderStyle()
         {
-            this.borderStyle = UIElementBorderStyle.Default;
+            this.BorderStyle = UIElementBorderStyle.Default;
         }
 
 	
