@@ -148,6 +148,30 @@ namespace Infragistics.Win.Misc.Tests
 		}
 
 		[Fact]
+		public void AClickGivesTheControlTheFocusOnlyAsAcceptsFocusSays()
+		{
+			Ui.Run(delegate
+			{
+				UltraPrintPreviewControl preview = new UltraPrintPreviewControl();
+				TextBox textBox = new TextBox();
+				Form form = Ui.Show(preview, 160, 120);
+
+				form.Controls.Add(textBox);
+				textBox.Location = new Point(0, 100);
+				preview.Settings.AcceptsFocus = false;
+				textBox.Focus();
+				Ui.Click(preview, new Point(40, 40));
+				Assert.True(textBox.Focused);
+
+				preview.ResetSettings();
+				Ui.Click(preview, new Point(40, 40));
+				Assert.True(preview.Focused);
+
+				form.Dispose();
+			});
+		}
+
+		[Fact]
 		public void SettingsStartFromTheControlsDefaultsAndResetReturnsToThem()
 		{
 			Ui.Run(delegate

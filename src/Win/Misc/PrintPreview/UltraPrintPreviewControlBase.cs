@@ -34,6 +34,7 @@ namespace Infragistics.Win.Printing
 		{
 			this.SetStyle(ControlStyles.ResizeRedraw, true);
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+			this.SetStyle(ControlStyles.Selectable, this.DefaultAcceptsFocus);
 		}
 
 		#endregion Constructor
@@ -180,7 +181,7 @@ namespace Infragistics.Win.Printing
 		}
 
 		/// <summary>
-		/// Clears the cached resolved values and resyncs the back colour when the settings they depend on change.
+		/// Clears the cached resolved values, resyncs the back colour and takes the focus or not when the settings they depend on change.
 		/// </summary>
 		/// <param name="e">Event arguments</param>
 		protected override void OnPropertyChanged(PropertyChangedEventArgs e)
@@ -195,6 +196,10 @@ namespace Infragistics.Win.Printing
 
 					case UltraPrintPreviewControlPropertyIds.Appearance:
 						this.SyncBackColor();
+						break;
+
+					case UltraPrintPreviewControlPropertyIds.AcceptsFocus:
+						this.SetStyle(ControlStyles.Selectable, this.Settings.AcceptsFocus);
 						break;
 				}
 			}
