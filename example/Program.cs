@@ -24,7 +24,8 @@ namespace Infragistics.Win.Misc.Example
 			{
 				UltraExpandableGroupBox groupBox = new UltraExpandableGroupBox();
 				groupBox.Text = "&Details";
-				groupBox.Dock = DockStyle.Fill;
+				groupBox.Dock = DockStyle.Top;
+				groupBox.Height = 80;
 
 				UltraFormattedLinkLabel label = new UltraFormattedLinkLabel();
 				label.Value = "Read the <a href=\"http://example.com/a\">first</a> and <a href=\"http://example.com/b\" title=\"Second page\">second</a> page.";
