@@ -222,7 +222,7 @@ namespace Infragistics.Win.Misc.Tests
 
 			// roles of a component, base roles resolved to names
 			UIRoleDefinition[] defs = StyleUtils.GetRoleDefinitions(StyleUtils.ComponentType.UltraExpandableGroupBox);
-			Assert.Equal(9, defs.Length);
+			Assert.Equal(11, defs.Length);
 			Assert.Equal("UltraExpandableGroupBox", defs[0].RoleName);
 			Assert.Equal("UltraGroupBox", defs[0].BaseRoleName);
 			Assert.Equal("ControlArea", defs[1].BaseRoleName);

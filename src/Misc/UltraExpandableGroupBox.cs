@@ -1716,6 +1716,7 @@ namespace Infragistics.Win.Misc
 						using ( Bitmap expandedBmp = new Bitmap( img ) )
 						{
 							expandedBmp.RotateFlip( RotateFlipType.RotateNoneFlipXY );
+							img.Dispose();
 							img = expandedBmp.Clone() as Image;
 						}
 					}
@@ -1785,9 +1786,12 @@ namespace Infragistics.Win.Misc
                      !this.IsInitializing &&
                      this.isExpandedWhileInitializing != DefaultableBoolean.Default )
                 {
-                    // set it without using the property to force the change if necessary
+                    // set it through the property, then force the field, the panel and the size to it
+                    // in case a handler of ExpandedStateChanging cancelled the change
                     this.Expanded = this.isExpandedWhileInitializing == DefaultableBoolean.True;
                     this.expanded = this.isExpandedWhileInitializing == DefaultableBoolean.True;
+                    this.SetPanelVisibility( this.expanded );
+                    this.ModifyControlSize();
                     this.isExpandedWhileInitializing = DefaultableBoolean.Default;
                 }
             }

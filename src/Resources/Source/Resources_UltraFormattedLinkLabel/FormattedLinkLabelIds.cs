@@ -35,13 +35,19 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>The AutoSize property.</summary>
 		AutoSize,
 
-		/// <summary>The BorderStyle property (also given for Padding).</summary>
+		/// <summary>The BorderStyle property.</summary>
 		BorderStyle,
 
-		/// <summary>The UnderlineLinks property (also given for ShowTitleToolTips).</summary>
+		/// <summary>The UnderlineLinks property.</summary>
 		UnderlineLinks,
 
 		/// <summary>The WrapText property.</summary>
-		WrapText
+		WrapText,
+
+		/// <summary>The Padding property.</summary>
+		Padding,
+
+		/// <summary>The ShowTitleToolTips property.</summary>
+		ShowTitleToolTips
 	}
 }

@@ -584,6 +584,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 
                     this.internalEditor.LinkClicked -= this.Editor_LinkClicked;
                     this.internalEditor.ParseError -= this.Editor_ParseError;
+                    this.internalEditor.Dispose();
 
                     this.internalEditor = null;
                 }
@@ -1144,7 +1145,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 
                     this.SetIdealSizeHelper();
 
-                    this.NotifyPropChange(PropertyIds.BorderStyle);
+                    this.NotifyPropChange(PropertyIds.Padding);
 				}
 			}
         }
@@ -1324,7 +1325,7 @@ namespace Infragistics.Win.FormattedLinkLabel
                     if ( this.HasExternalEditor )
                         this.ExternalLinkEditor.ShowTitleToolTips = showToolTips;
 
-                    this.NotifyPropChange(PropertyIds.UnderlineLinks);
+                    this.NotifyPropChange(PropertyIds.ShowTitleToolTips);
                 }
             }
         }
@@ -1851,8 +1852,8 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// <returns></returns>
         protected bool ShouldSerializePadding()
         {
-            return 1 != this.padding.Width ||
-                 1 != this.padding.Height;
+            return 0 != this.padding.Width ||
+                 0 != this.padding.Height;
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace Infragistics.Win.Printing
         /// </summary>
         public virtual void ResetZoomMode()
         {
-            this.zoomMode = this.control.DefaultZoomMode;
+            this.ZoomMode = this.control.DefaultZoomMode;
         }
 		#endregion ZoomMode
 

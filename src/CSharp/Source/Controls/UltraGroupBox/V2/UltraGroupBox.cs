@@ -1759,6 +1759,9 @@ namespace Infragistics.Win.Misc
                 element.DirtyChildElements( true );
                 element.VerifyChildElements( true );
 
+                if ( refreshPanel )
+                    this.RefreshPanel( );
+
                 if ( refreshControlSize )
                     this.RefreshControlSize( );
 
@@ -2766,13 +2769,13 @@ namespace Infragistics.Win.Misc
 
         void ISupportInitialize.EndInit()
         {
+            this.IsInitializing = false;
+
             if (null != this.UIElement)
             {
                 this.UIElement.DirtyChildElements();
                 this.RefreshControlSize();
             }
-
-            this.IsInitializing = false;
 
             this.SyncBackColor();
 

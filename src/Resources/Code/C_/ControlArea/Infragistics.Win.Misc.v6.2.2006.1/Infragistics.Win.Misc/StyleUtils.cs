@@ -1085,7 +1085,7 @@ namespace Infragistics.Win.Misc
 								 /*Enum*/				StyleUtils.Role.UltraGroupBoxContentArea,			
 								 /*Role*/				"UltraGroupBoxContentArea",							
 								 /*BaseRole*/			"Base",												
-								 /*ComponentType*/		ComponentType.UltraGroupBox,							
+								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,							
 								 /*SupportedProps*/		SupportedRoleProperties.None,							
 								 /*States*/				(RoleState)1L,										
                                                             
@@ -1096,7 +1096,7 @@ namespace Infragistics.Win.Misc
 								 /*Enum*/				StyleUtils.Role.UltraGroupBoxExpansionIndicator,				
 								 /*Role*/				"UltraGroupBoxExpansionIndicator",								
 								 /*BaseRole*/			"Base",												
-								 /*ComponentType*/		ComponentType.UltraGroupBox,							
+								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,							
                                  /*SupportedProps*/		(SupportedRoleProperties)2,							
                                  /*States*/				(RoleState)1L,										
                                                             
