@@ -189,7 +189,7 @@ namespace Infragistics.Win.Misc
 
                 this.imageList = value;
 
-				((UIElement)this.ControlUIElement).DirtyChildElements();
+				this.ControlUIElement.DirtyChildElements();
 
                 this.NotifyPropChange(ControlBasePropertyIds.ImageList);
             }
@@ -865,13 +865,13 @@ namespace Infragistics.Win.Misc
                 // sync the back color
                 this.SyncBackColor();
 
-				((UIElement)this.ControlUIElement).DirtyChildElements();
+				this.ControlUIElement.DirtyChildElements();
 
 				this.NotifyPropChange(ControlBasePropertyIds.Appearance);
             }
             else if ( this.HasHotTrackAppearance && this.hotTrackAppearanceHolder.RootAppearance == propChangeInfo.Source )
             {
-				((UIElement)this.ControlUIElement).DirtyChildElements();
+				this.ControlUIElement.DirtyChildElements();
 
 				this.NotifyPropChange(ControlBasePropertyIds.HotTrackAppearance);
             }
@@ -974,31 +974,31 @@ namespace Infragistics.Win.Misc
         /// <param name="requestedProps"> The properties to resolve.</param>
         protected virtual void ResolveDefaultAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
         {
-            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.TextHAlign) && 0 != ( (long)requestedProps & (long)AppearancePropFlags.TextHAlign ))
+            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.TextHAlign) && 0 != ( requestedProps & AppearancePropFlags.TextHAlign ))
             {
                 appearance.TextHAlign = HAlign.Center;
                 requestedProps = requestedProps & ~AppearancePropFlags.TextHAlign;
             }
 
-            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.TextVAlign) && 0 != ( (long)requestedProps & (long)AppearancePropFlags.TextVAlign ))
+            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.TextVAlign) && 0 != ( requestedProps & AppearancePropFlags.TextVAlign ))
             {
                 appearance.TextVAlign = VAlign.Middle;
                 requestedProps = requestedProps & ~AppearancePropFlags.TextVAlign;
             }
 
-            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.ImageHAlign) && 0 != ( (long)requestedProps & (long)AppearancePropFlags.ImageHAlign ))
+            if ( !appearance.HasPropertyBeenSet(AppearancePropFlags.ImageHAlign) && 0 != ( requestedProps & AppearancePropFlags.ImageHAlign ))
             {
                 appearance.ImageHAlign = HAlign.Left;
                 requestedProps = requestedProps & ~AppearancePropFlags.ImageHAlign;
             }
 
-            if (!appearance.HasPropertyBeenSet(AppearancePropFlags.ImageVAlign) && 0 != ( (long)requestedProps & (long)AppearancePropFlags.ImageVAlign))
+            if (!appearance.HasPropertyBeenSet(AppearancePropFlags.ImageVAlign) && 0 != ( requestedProps & AppearancePropFlags.ImageVAlign ))
             {
                 appearance.ImageVAlign = VAlign.Middle;
                 requestedProps = requestedProps & ~AppearancePropFlags.ImageVAlign;
             }
 
-            if (false == appearance.HasPropertyBeenSet(AppearancePropFlags.BorderColor) && 0 != ((long)requestedProps & (long)AppearancePropFlags.BorderColor))
+            if (false == appearance.HasPropertyBeenSet(AppearancePropFlags.BorderColor) && 0 != ( requestedProps & AppearancePropFlags.BorderColor ))
             {
                 appearance.BorderColor = SystemColors.WindowFrame;
                 requestedProps &= ~AppearancePropFlags.BorderColor;
@@ -1016,7 +1016,7 @@ namespace Infragistics.Win.Misc
 		/// <param name="e"></param>
 		protected override void OnTextChanged(EventArgs e)
 		{
-			((UIElement)this.ControlUIElement).DirtyChildElements();
+			this.ControlUIElement.DirtyChildElements();
 
 			base.OnTextChanged(e);
 		}
@@ -1082,7 +1082,7 @@ namespace Infragistics.Win.Misc
 
             if (this.UseHotTrackingResolved)
             {
-				((UIElement)this.ControlUIElement).DirtyChildElements();
+				this.ControlUIElement.DirtyChildElements();
             }
 		}
 		#endregion //OnMouseEnter
@@ -1109,7 +1109,7 @@ namespace Infragistics.Win.Misc
 			// only do during hot track operations
 			if (this.UseHotTrackingResolved)
 			{
-				((UIElement)this.ControlUIElement).DirtyChildElements();
+				this.ControlUIElement.DirtyChildElements();
 			}
 		}
 
@@ -1162,7 +1162,7 @@ namespace Infragistics.Win.Misc
 			// must be recalculated and redrawn.
 			//
 			if (e.ChangeKeyboard && this.ControlUIElement != null)
-				((UIElement)this.ControlUIElement).DirtyChildElements(true);
+				this.ControlUIElement.DirtyChildElements(true);
         }
 
 		#endregion //OnChangeUICues

@@ -304,7 +304,7 @@ namespace Infragistics.Win.Misc
 																	UIElementButtonStyle resolveVal)
 		{
 			return (UIElementButtonStyle)StyleUtilities.CalculateResolvedValue(
-														componentRole==null ? default(ResolutionOrder) : (ResolutionOrder)componentRole.ResolutionOrder,
+														componentRole==null ? default(ResolutionOrder) : componentRole.ResolutionOrder,
 														StyleUtils.GetRoleButtonStyle( componentRole, role ),
 														controlVal, 
 														UIElementButtonStyle.Default, 
@@ -337,7 +337,7 @@ namespace Infragistics.Win.Misc
 																	UIElementBorderStyle resolveVal)
 		{
 			return (UIElementBorderStyle)StyleUtilities.CalculateResolvedValue(
-				componentRole==null ? default(ResolutionOrder) : (ResolutionOrder)componentRole.ResolutionOrder,
+				componentRole==null ? default(ResolutionOrder) : componentRole.ResolutionOrder,
 				   StyleUtils.GetRoleBorderStyle( componentRole, role ),
 				   controlVal, 
 				   UIElementBorderStyle.Default, 
@@ -717,7 +717,7 @@ namespace Infragistics.Win.Misc
             if (role == null)
                 return null;
 
-            return StyleUtils.GetRole(role, (StyleUtils.Role)StyleUtils.GetMainRole(role.ControlType));
+            return StyleUtils.GetRole(role, StyleUtils.GetMainRole(role.ControlType));
         }
 
         internal static Type GetComponentEditorType(ComponentType componentType)

@@ -158,7 +158,7 @@ namespace Infragistics.Win.Printing
 
 		internal void InvalidateElements()
 		{
-			((UIElement)this.ControlUIElement).DirtyChildElements(false);
+			this.ControlUIElement.DirtyChildElements(false);
 			this.Invalidate();
 		}
 
