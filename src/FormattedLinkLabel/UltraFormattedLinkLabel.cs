@@ -838,19 +838,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         private void SyncBackColor()
         {
-            Color oldValue = Color.Empty;        
-    
-
             AppearanceData appData = new AppearanceData();
             AppearancePropFlags flags = AppearancePropFlags.BackColor;
 
             this.ResolveAppearance( ref appData, ref flags, false );
 
-            oldValue = appData.BackColor;
-
 		    // set the base class property via this classe's property
 		    // so the notfications are the same
-            this.BackColor = oldValue;
+            this.BackColor = appData.BackColor;
         }
 
         internal void OnSubObjectPropChanged(PropChangeInfo info)
@@ -1486,8 +1481,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// <returns></returns>
         public Size CalcIdealSize()
         {
-            Size size = Size.Empty;
-            return this.CalcIdealSize( size );
+            return this.CalcIdealSize( Size.Empty );
         }
 
         /// <summary>

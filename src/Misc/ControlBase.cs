@@ -1060,10 +1060,7 @@ namespace Infragistics.Win.Misc
 			colorMap.NewColor = Color.Transparent;
 			colorMap.OldColor = transparentColor;
 
-			ColorMap[] colorMaps =
-				new ColorMap[] { colorMap };
-
-			return colorMaps;
+			return new ColorMap[] { colorMap };
 		}
 		#endregion //GetImageColorMapTable
 
@@ -1228,8 +1225,7 @@ namespace Infragistics.Win.Misc
 				mainRole.ResolveAppearance(ref appData, ref propFlag, RoleState.Normal);
 
 			// Reset the base backcolor.
-            Color newBackColor = appData.BackColor;
-            base.BackColor = newBackColor;
+            base.BackColor = appData.BackColor;
         }
 
 		#endregion //SyncBackColor	

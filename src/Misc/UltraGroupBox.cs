@@ -2655,9 +2655,7 @@ namespace Infragistics.Win.Misc
             if ( resolutionOrder.UseStyleAfter && null != role )
                 role.ResolveAppearance( ref appData, ref requestedProps, RoleState.Normal );
 
-            Color backColor = appData.BackColor;
-            
-            base.BackColor = backColor;
+            base.BackColor = appData.BackColor;
 
         }
 
