@@ -168,9 +168,9 @@ namespace Infragistics.Win.FormattedLinkLabel
             {
                 if (this.appearanceHolders != null)
                 {
-                    AppearanceHolder temp = this.appearanceHolders[index];
-                    if (temp != null && temp.HasAppearance)
-                        return temp.Appearance;
+                    AppearanceHolder holder = this.appearanceHolders[index];
+                    if (holder != null && holder.HasAppearance)
+                        return holder.Appearance;
                 }
                 return null;
             }
@@ -248,7 +248,7 @@ namespace Infragistics.Win.FormattedLinkLabel
             protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
             {
                 int howMany = this.AppearanceHolders.Length;
-                int source = -1;
+                int sourceIndex = -1;
 
                 // get the holder associated with the source
                 //
@@ -258,7 +258,7 @@ namespace Infragistics.Win.FormattedLinkLabel
                     {
                         if (this.GetAppearance(i).Equals(propChange.Source))
                         {
-                            source = i;
+                            sourceIndex = i;
                             break;
                         }
                     }
@@ -268,9 +268,9 @@ namespace Infragistics.Win.FormattedLinkLabel
                 // then send off a specific notification; otherwise,
                 // notify with general information
                 //
-                if (source >= 0 && this.appearancePropIds != null)
+                if (sourceIndex >= 0 && this.appearancePropIds != null)
                 {
-                    this.NotifyPropChange(this.appearancePropIds[source], propChange);
+                    this.NotifyPropChange(this.appearancePropIds[sourceIndex], propChange);
                     return;
                 }
 

@@ -420,12 +420,12 @@ namespace Infragistics.Win.Misc
 			if (null != cachedCustomPropertyNames)
 				return cachedCustomPropertyNames;
 
-			object[] array = GetCustomPropertiesInfo();
+			object[] customPropertiesInfo = GetCustomPropertiesInfo();
 
-			string[] names = new string[array.Length / StyleUtils.CUSTOM_PROPERTIES_STEP];
+			string[] names = new string[customPropertiesInfo.Length / StyleUtils.CUSTOM_PROPERTIES_STEP];
 
-			for (int i = 0; i < array.Length; i += StyleUtils.CUSTOM_PROPERTIES_STEP)
-				names[i/StyleUtils.CUSTOM_PROPERTIES_STEP] = (string)array[i];
+			for (int i = 0; i < customPropertiesInfo.Length; i += StyleUtils.CUSTOM_PROPERTIES_STEP)
+				names[i/StyleUtils.CUSTOM_PROPERTIES_STEP] = (string)customPropertiesInfo[i];
 
 			return cachedCustomPropertyNames = names;
 		}
@@ -622,27 +622,27 @@ namespace Infragistics.Win.Misc
 
 		internal static AppStyleProperty[] GetCustomProperties( ComponentType component )
 		{
-			object[] array = StyleUtils.GetCustomPropertiesInfo();
+			object[] customPropertiesInfo = StyleUtils.GetCustomPropertiesInfo();
 
 			ArrayList newProps = new ArrayList();
 
-			for ( int i = 0; i < array.Length; i += StyleUtils.CUSTOM_PROPERTIES_STEP )
+			for ( int i = 0; i < customPropertiesInfo.Length; i += StyleUtils.CUSTOM_PROPERTIES_STEP )
 			{
-				ComponentType componentType = (ComponentType)array[5 + i];
+				ComponentType componentType = (ComponentType)customPropertiesInfo[5 + i];
 
 				if ( ( component & componentType ) != 0 )
 				{
-					string propName = (string)array[ 0 + i ];
-					Type propType = (Type)array[ 1 + i ];
-					object propDefVal = array[ 2 + i ];
-					AppStylePropertyConverter propConverter = (AppStylePropertyConverter)array[ 3 + i ];
-					ValueConstraint propConstraint = (ValueConstraint)array[ 4 + i ];
+					string propName = (string)customPropertiesInfo[ 0 + i ];
+					Type propType = (Type)customPropertiesInfo[ 1 + i ];
+					object propDefVal = customPropertiesInfo[ 2 + i ];
+					AppStylePropertyConverter propConverter = (AppStylePropertyConverter)customPropertiesInfo[ 3 + i ];
+					ValueConstraint propConstraint = (ValueConstraint)customPropertiesInfo[ 4 + i ];
 
 					AppStyleProperty newProp = new AppStyleProperty( propName, propType, propConverter ); 
 					newProp.DefaultValue = propDefVal;
 					newProp.Constraint = propConstraint;
 
-					string description = (string)array[ 6 + i ];
+					string description = (string)customPropertiesInfo[ 6 + i ];
 					if ( description != null && description.Length > 0 )
 						newProp.Description = SR.GetString( description );
 

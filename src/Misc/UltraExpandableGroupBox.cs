@@ -1665,12 +1665,12 @@ namespace Infragistics.Win.Misc
 
 				if ( null != resourceName )
 				{
-					Stream attachmentStream = typeof (UltraExpandableGroupBox).Module.Assembly.GetManifestResourceStream( typeof( UltraExpandableGroupBox ), resourceName );
+					Stream resourceStream = typeof (UltraExpandableGroupBox).Module.Assembly.GetManifestResourceStream( typeof( UltraExpandableGroupBox ), resourceName );
 					
 					Image img = null;
 
-					if ( null != attachmentStream )
-						img = Image.FromStream( attachmentStream );
+					if ( null != resourceStream )
+						img = Image.FromStream( resourceStream );
 
 					this.expansionIndicatorCollapsedDefault = img;
 				}
@@ -1700,12 +1700,12 @@ namespace Infragistics.Win.Misc
 
 				if ( null != resourceName )
 				{
-					Stream attachmentStream = typeof (UltraExpandableGroupBox).Module.Assembly.GetManifestResourceStream( typeof( UltraExpandableGroupBox ), resourceName );
+					Stream resourceStream = typeof (UltraExpandableGroupBox).Module.Assembly.GetManifestResourceStream( typeof( UltraExpandableGroupBox ), resourceName );
 
 					Image img = null;
 
-					if ( null != attachmentStream )
-						img = Image.FromStream( attachmentStream );
+					if ( null != resourceStream )
+						img = Image.FromStream( resourceStream );
 
 					// if using the embedded bitmap, then rotate it 180 degrees
 					//

@@ -496,23 +496,23 @@ namespace Infragistics.Win.Misc
 					right = borderWidth;
 				}
 
-				Margins adjustableDisplayRectangle = new Margins (left, top, right, bottom, false);
+				Margins borderMargins = new Margins (left, top, right, bottom, false);
 
 				if ( BorderStyleResolved == GroupBoxBorderStyle.Header3D
 					|| BorderStyleResolved == GroupBoxBorderStyle.Parallel3D
 					|| BorderStyleResolved == GroupBoxBorderStyle.Rectangular3D )
 				{
-					if ( 0 < adjustableDisplayRectangle.Bottom )
-						adjustableDisplayRectangle.Bottom -= 1;
+					if ( 0 < borderMargins.Bottom )
+						borderMargins.Bottom -= 1;
 				}
 
 				if ( BorderStyleResolved == GroupBoxBorderStyle.RectangularInset
 					|| BorderStyleResolved == GroupBoxBorderStyle.RectangularRaised )
 				{
-					adjustableDisplayRectangle = new Margins (0, 0, 1, 0, false);
+					borderMargins = new Margins (0, 0, 1, 0, false);
 				}
 
-				displayRectangle = adjustableDisplayRectangle.AdjustRect (displayRectangle, false);
+				displayRectangle = borderMargins.AdjustRect (displayRectangle, false);
 
 				if ( !headerIsOutsideBorder )
 				{
