@@ -16,7 +16,7 @@ namespace Infragistics.Win.Misc.Tests
 
 		#region Helpers
 
-		// The label, shown alone on a form of its size, links drawn green.
+		// A label showing Markup (two links), shown alone on a form of its size, links drawn green.
 		private static UltraFormattedLinkLabel ShowLabel(out Form form)
 		{
 			UltraFormattedLinkLabel label = new UltraFormattedLinkLabel();

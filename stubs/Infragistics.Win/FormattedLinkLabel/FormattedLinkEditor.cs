@@ -121,14 +121,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			get
 			{
-				FormattedTextUIElement text = this.GetTextElement();
+				FormattedTextUIElement textElement = this.GetTextElement();
 				FormattedLinkEditorState state = FormattedLinkEditorState.None;
 
-				if (null == text)
+				if (null == textElement)
 					return state;
 
-				int count = text.LinkCount;
-				int active = text.ActiveLinkIndex;
+				int count = textElement.LinkCount;
+				int active = textElement.ActiveLinkIndex;
 
 				if (count > 0)
 					state |= FormattedLinkEditorState.HasLinks;
@@ -264,32 +264,32 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <param name="control">True if Ctrl is down (not used).</param>
 		public bool PerformAction(FormattedLinkEditorAction action, bool shift, bool control)
 		{
-			FormattedTextUIElement text = this.GetTextElement();
+			FormattedTextUIElement textElement = this.GetTextElement();
 
-			if (null == text)
+			if (null == textElement)
 				return false;
 
-			int count = text.LinkCount;
-			int active = text.ActiveLinkIndex;
+			int count = textElement.LinkCount;
+			int active = textElement.ActiveLinkIndex;
 
 			switch (action)
 			{
 				case FormattedLinkEditorAction.NextLink:
 					if (count == 0 || active == count - 1)
 						return false;
-					text.ActiveLinkIndex = active + 1;
+					textElement.ActiveLinkIndex = active + 1;
 					return true;
 
 				case FormattedLinkEditorAction.PreviousLink:
 					if (count == 0 || active == 0)
 						return false;
-					text.ActiveLinkIndex = active < 0 ? count - 1 : active - 1;
+					textElement.ActiveLinkIndex = active < 0 ? count - 1 : active - 1;
 					return true;
 
 				case FormattedLinkEditorAction.ActivateLink:
 					if (active < 0)
 						return false;
-					this.OnLinkClicked(text, active);
+					this.OnLinkClicked(textElement, active);
 					return true;
 			}
 
@@ -307,9 +307,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 			element.VerifyChildElements();
 
-			FormattedTextUIElement text = element.TextElement;
+			FormattedTextUIElement textElement = element.TextElement;
 
-			return null != text ? text.FirstLineBaseline : -1;
+			return null != textElement ? textElement.FirstLineBaseline : -1;
 		}
 
 		#endregion Public Methods

@@ -69,15 +69,15 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// </summary>
 		protected override void PositionChildElements()
 		{
-			FormattedTextUIElement text = this.TextElement;
+			FormattedTextUIElement textElement = this.TextElement;
 
-			if (null == text)
+			if (null == textElement)
 			{
-				text = new FormattedTextUIElement(this);
-				this.ChildElements.Add(text);
+				textElement = new FormattedTextUIElement(this);
+				this.ChildElements.Add(textElement);
 			}
 
-			text.Rect = this.Rect;
+			textElement.Rect = this.Rect;
 		}
 
 		/// <summary>
