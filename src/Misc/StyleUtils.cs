@@ -913,7 +913,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Button",
 								 /*ComponentType*/		ComponentType.UltraButton | ComponentType.UltraDropDownButton,
 								 /*SupportedProps*/		(SupportedRoleProperties)2, 
-								 /*States*/				(RoleState)5L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked,
                                  
                                  #region UltraButton
                                  
@@ -977,7 +977,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBox,
 								 /*ComponentType*/		ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
 
                                  #endregion UltraExpandableGroupBox
 
@@ -988,7 +988,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraLabelBase,
 								 /*ComponentType*/		ComponentType.UltraFormattedLinkLabel,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
 
                                  #endregion UltraFormattedLinkLabel
 
@@ -999,7 +999,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"ControlArea",
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		SupportedRoleProperties.None, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
 
                                  #endregion UltraGroupBox
 
@@ -1010,7 +1010,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeader
 
@@ -1021,7 +1021,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeader,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderHorizontal
 
@@ -1032,7 +1032,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderHorizontal,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderHorizontalTop
 
@@ -1043,7 +1043,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderHorizontal,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderHorizontalBottom
 
@@ -1054,7 +1054,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeader,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderVertical
 
@@ -1065,7 +1065,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderVertical,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderVerticalLeft
 
@@ -1076,7 +1076,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderVertical,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)0x1000400005L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
 
                                  #endregion UltraGroupBoxHeaderVerticalRight
 
@@ -1087,7 +1087,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",												
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,							
 								 /*SupportedProps*/		SupportedRoleProperties.None,							
-								 /*States*/				(RoleState)1L,										
+								 /*States*/				RoleState.Normal,										
                                                             
 					            #endregion UltraGroupBoxContentArea
 
@@ -1098,7 +1098,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",												
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,							
                                  /*SupportedProps*/		(SupportedRoleProperties)2,							
-                                 /*States*/				(RoleState)1L,										
+                                 /*States*/				RoleState.Normal,										
                                                             
 					            #endregion UltraGroupBoxExpansionIndicator
 
@@ -1110,7 +1110,7 @@ namespace Infragistics.Win.Misc
 								 /*ComponentType*/		ComponentType.UltraFormattedLinkLabel |
 															ComponentType.UltraLabel,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
 
                                  #endregion UltraLabelBase
 
@@ -1121,7 +1121,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraLabelBase,
 								 /*ComponentType*/		ComponentType.UltraLabel,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)5L,
+								 /*States*/				RoleState.Normal | RoleState.HotTracked,
 
                                  #endregion UltraLabel
 
@@ -1132,7 +1132,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"ControlArea",
 								 /*ComponentType*/		ComponentType.UltraPrintPreviewControl | ComponentType.UltraPrintPreviewThumbnail,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
 
                                                             
 					            #endregion UltraPrintPreviewControlBase
@@ -1144,7 +1144,7 @@ namespace Infragistics.Win.Misc
 								/*BaseRole*/			StyleUtils.Role.UltraPrintPreviewControlBase,
 								/*ComponentType*/		ComponentType.UltraPrintPreviewControl,
 								/*SupportedProps*/		(SupportedRoleProperties)1, 
-								/*States*/				(RoleState)1L,
+								/*States*/				RoleState.Normal,
                                                             
 					            #endregion UltraPrintPreviewControl
 
@@ -1155,7 +1155,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraPrintPreviewControlBase,
 								 /*ComponentType*/		ComponentType.UltraPrintPreviewThumbnail,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion UltraPrintPreviewThumbnail
 
@@ -1166,7 +1166,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.UltraPrintPreviewControl | ComponentType.UltraPrintPreviewThumbnail,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewPageArea
 
@@ -1199,7 +1199,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.UltraPrintPreviewControl | ComponentType.UltraPrintPreviewThumbnail,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewPageShadow
 
@@ -1210,7 +1210,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.UltraPrintPreviewControl | ComponentType.UltraPrintPreviewThumbnail,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewPageViewBox
 
@@ -1221,7 +1221,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.None,
 								 /*SupportedProps*/		SupportedRoleProperties.None, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewRulerArea
 
@@ -1232,7 +1232,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.None,
 								 /*SupportedProps*/		SupportedRoleProperties.None, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewRulerAreaIntersection
 
@@ -1243,7 +1243,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.None,
 								 /*SupportedProps*/		SupportedRoleProperties.None, 
-								 /*States*/				(RoleState)1L,
+								 /*States*/				RoleState.Normal,
                                                             
 					            #endregion PrintPreviewRuler
 							};

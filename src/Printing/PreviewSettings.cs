@@ -34,9 +34,9 @@ namespace Infragistics.Win.Printing
 		private UIElementBorderStyle	borderStyle = UIElementBorderStyle.Default;
         private ZoomMode zoomMode;
         private double zoom;
-        private int columns = 0;
-        private int rows = 0;
-        private MousePanning mousePanning = MousePanning.None;
+        private int columns = ColumnCountDefault;
+        private int rows = RowCountDefault;
+        private MousePanning mousePanning = MousePanningDefault;
         private bool acceptsFocus;
         private ScrollBarDisplayStyle showVerticalScrollBar = ScrollBarDisplayStyle.Default;
         private ScrollBarDisplayStyle showHorizontalScrollBar = ScrollBarDisplayStyle.Default;
@@ -771,7 +771,7 @@ namespace Infragistics.Win.Printing
         /// <summary>
         /// Determines whether mouse panning is enabled.
         /// </summary>
-        [DefaultValue(MousePanning.None)]
+        [DefaultValue(MousePanningDefault)]
         [LocalizedCategory("LC_Behavior")]
 		[LocalizedDescription("LD_PreviewSettings_P_MousePanning")]
 		public MousePanning MousePanning
@@ -952,9 +952,9 @@ namespace Infragistics.Win.Printing
 		{
 			return
                    this.borderStyle != UIElementBorderStyle.Default
-                || this.columns != 0 
-                || this.rows != 0 
-                || this.mousePanning != MousePanning.None 
+                || this.columns != ColumnCountDefault 
+                || this.rows != RowCountDefault 
+                || this.mousePanning != MousePanningDefault 
                 || this.showVerticalScrollBar != ScrollBarDisplayStyle.Default
                 || this.showHorizontalScrollBar != ScrollBarDisplayStyle.Default
                 || this.scrollMode != ScrollMode.Default
@@ -987,9 +987,9 @@ namespace Infragistics.Win.Printing
             this.ResetCurrentPageNumberAppearance();
 
             this.borderStyle = UIElementBorderStyle.Default;
-            this.columns = 0;
-            this.rows = 0;
-            this.mousePanning = MousePanning.None;
+            this.columns = ColumnCountDefault;
+            this.rows = RowCountDefault;
+            this.mousePanning = MousePanningDefault;
             this.showVerticalScrollBar = ScrollBarDisplayStyle.Default;
             this.showHorizontalScrollBar = ScrollBarDisplayStyle.Default;
             this.scrollMode = ScrollMode.Default;
