@@ -226,6 +226,7 @@ namespace Infragistics.Win.Misc.Tests
 			Assert.Equal("UltraExpandableGroupBox", defs[0].RoleName);
 			Assert.Equal("UltraGroupBox", defs[0].BaseRoleName);
 			Assert.Equal("ControlArea", defs[1].BaseRoleName);
+			Assert.Equal((RoleState)0x1000400005L, defs[2].States);
 			Assert.Equal(new string[] { "UltraLabelBase", "UltraLabel" }, StyleUtils.GetRoleNames(StyleUtils.ComponentType.UltraLabel));
 
 			string[] sorted = StyleUtils.GetSortedRoleNamesForCaching();

@@ -1010,7 +1010,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			"Base",
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeader
 
@@ -1021,7 +1021,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeader,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderHorizontal
 
@@ -1032,7 +1032,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderHorizontal,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderHorizontalTop
 
@@ -1043,7 +1043,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderHorizontal,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderHorizontalBottom
 
@@ -1054,7 +1054,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeader,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderVertical
 
@@ -1065,7 +1065,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderVertical,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderVerticalLeft
 
@@ -1076,7 +1076,7 @@ namespace Infragistics.Win.Misc
 								 /*BaseRole*/			StyleUtils.Role.UltraGroupBoxHeaderVertical,
 								 /*ComponentType*/		ComponentType.UltraGroupBox | ComponentType.UltraExpandableGroupBox,
 								 /*SupportedProps*/		(SupportedRoleProperties)1, 
-								 /*States*/				RoleState.Normal | RoleState.HotTracked | RoleState.Expanded | RoleState.Collapsed,
+								 /*States*/				(RoleState)0x1000400005L,
 
                                  #endregion UltraGroupBoxHeaderVerticalRight
 
